@@ -1,0 +1,4 @@
+namespace WpfUtils.Windows.BaseViewModels.Dialogs {
+	public abstract class BaseEditorDialogViewModel : BaseWindowViewModel {
+	}
+}
