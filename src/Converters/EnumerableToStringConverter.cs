@@ -17,8 +17,8 @@ namespace WpfUtils.Converters
 			if ( enumerable == null )
 				return null;
 
-			// An element that is null throws here, because ToString is called on it.
-			return string.Join( ", ", enumerable.Cast<object>().Select( x => x.ToString() ) );
+			// A null element joins as an empty string.
+			return string.Join( ", ", enumerable.Cast<object>().Select( x => x?.ToString() ) );
 		}
 
 		public object ConvertBack( object value, Type target_type, object parameter,

@@ -22,7 +22,14 @@ namespace WpfUtils.CustomControls.Standard
 
 		private void OnPreviewTextInput( object sender, TextCompositionEventArgs e )
 		{
-			// Convert.ToChar throws unless the composed text is exactly one character.
+			// Text that is not exactly one character, such as an IME composition or a surrogate
+			// pair, is swallowed, as in DatePickerTextBox.
+			if ( e.Text.Length != 1 )
+			{
+				e.Handled = true;
+				return;
+			}
+
 			char char_to_input = Convert.ToChar( e.Text );
 
 			// Separators and spaces pass through to the picker; any other non-digit is swallowed.

@@ -66,11 +66,11 @@ namespace WpfUtils.Windows.Utils {
 			var built_content_minimum_width = content.Width;
 
 			// A minimum under 50 counts as unset and becomes the built size, e.g. MinWidth 0 and
-			// Width 400 gives MinWidth 400.
+			// Width 400 gives MinWidth 400; a NaN built size leaves the minimum as it is.
 			if(info.CanResize) {
-				if(content.MinWidth < 50)
+				if(content.MinWidth < 50 && !double.IsNaN(content.Width))
 					content.MinWidth = content.Width;
-				if(content.MinHeight < 50)
+				if(content.MinHeight < 50 && !double.IsNaN(content.Height))
 					content.MinHeight = content.Height;
 			}
 
