@@ -10,18 +10,12 @@ namespace WpfUtils.Converters
 		{
 			// The result is boxed as an int 0 when the input or parameter is invalid, but as a
 			// double otherwise.
-			if ( !( value is bool ) )
+			if ( !( value is bool arg ) )
 				return 0;
-
-			bool arg = ( bool ) value;
-
-			double param;
 
 			// The parameter must already be a double; a string from XAML such as "0.5" falls into
 			// the 0 branch.
-			if ( parameter is double )
-				param = ( double ) parameter;
-			else
+			if ( !( parameter is double param ) )
 				return 0;
 
 			return arg ? param : 0;

@@ -10,12 +10,10 @@ namespace WpfUtils.Converters
 			CultureInfo culture )
 		{
 			// A non-bool value, including null, gives false rather than true.
-			if ( !( value is bool ) )
+			if ( !( value is bool arg ) )
 				return false;
 
-			bool param = ( bool )value;
-
-			return !param;
+			return !arg;
 		}
 
 		public object ConvertBack( object value, Type target_type, object parameter,

@@ -11,16 +11,10 @@ namespace WpfUtils.Converters
 		{
 			// The result defaults to an int 1, meaning fully opaque, unless the value is a bool
 			// and the parameter is a double.
-			if ( !( value is bool ) )
+			if ( !( value is bool arg ) )
 				return 1;
 
-			bool arg = ( bool )value;
-
-			double param;
-
-			if ( parameter is double )
-				param = ( double )parameter;
-			else
+			if ( !( parameter is double param ) )
 				return 1;
 
 			// Opacity is reduced only when the value is true; for example, a parameter of 0.4

@@ -10,12 +10,10 @@ namespace WpfUtils.Converters
 		public object Convert( object value, Type target_type, object parameter, CultureInfo culture )
 		{
 			// A non-bool value, including null, is hidden.
-			if ( !( value is bool ) )
+			if ( !( value is bool arg ) )
 				return Visibility.Collapsed;
 
-			bool param = ( bool ) value;
-
-			return param ? Visibility.Visible : Visibility.Collapsed;
+			return arg ? Visibility.Visible : Visibility.Collapsed;
 		}
 
 		public object ConvertBack( object value, Type target_type, object parameter, CultureInfo culture ) =>

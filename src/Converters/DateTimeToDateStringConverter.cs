@@ -10,12 +10,8 @@ namespace WpfUtils.Converters
 		public object Convert( object value, Type target_type, object parameter,
 			CultureInfo culture )
 		{
-			DateTime date;
-
 			// Any value that is not a DateTime, including null, shows as an empty string.
-			if ( value is DateTime v )
-				date = v;
-			else
+			if ( !( value is DateTime date ) )
 				return string.Empty;
 
 			// This uses the same day.month.year format as DatePickerTextBox.

@@ -24,8 +24,7 @@ namespace WpfUtils.Converters
 				return EnumHelper.GetAllValuesAndDescriptions( value.GetType() );
 
 			// A null value gives an empty list, so a bound ItemsSource never receives null.
-			IEnumerable<ValueDescription> empty_collection = new List<ValueDescription>();
-			return empty_collection;
+			return new List<ValueDescription>();
 		}
 
 		public object ConvertBack( object value,

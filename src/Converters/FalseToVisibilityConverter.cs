@@ -10,7 +10,7 @@ namespace WpfUtils.Converters
 		public object Convert( object value, Type target_type, object parameter, CultureInfo culture )
 		{
 			// Only a real false shows; true, null and non-bool values all collapse.
-			if ( !( value is bool ) || ( bool )value )
+			if ( !( value is bool arg ) || arg )
 				return Visibility.Collapsed;
 			return Visibility.Visible;
 		}

@@ -11,7 +11,7 @@ namespace WpfUtils.Converters
 		/// Only a real true shows; null and non-bool values collapse.
 		/// </summary>
 		public object Convert( object value, Type target_type, object parameter, CultureInfo culture ) =>
-			( value is bool && ( bool )value ) ? Visibility.Visible : Visibility.Collapsed;
+			( value is bool arg && arg ) ? Visibility.Visible : Visibility.Collapsed;
 
 		public object ConvertBack( object value, Type target_type, object parameter, CultureInfo culture ) =>
 			null; // not implemented
