@@ -13,7 +13,7 @@ namespace WpfUtils.CustomControls.Standard
 		{
 			// The custom format shows the date as day.month.year, such as 05.03.2021.
 			Format = DateTimeFormat.Custom;
-			FormatString = "dd.MM.yyyy";
+			FormatString = DatePickerTextBox.DATE_FORMAT;
 			ShowDropDownButton = false;
 			TextAlignment = TextAlignment.Left;
 			Focusable = false;

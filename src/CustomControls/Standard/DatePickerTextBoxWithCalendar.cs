@@ -51,7 +51,7 @@ namespace WpfUtils.CustomControls.Standard
 			// BindingDateProp is a path into the data context, not a date value; the text box and
 			// the calendar bind the same path two-way, so picking in one updates the other.
 			BindingOperations.SetBinding( date_text_box, DatePickerTextBox.DateValueProperty,
-				new Binding( BindingDateProp ) { Mode = BindingMode.TwoWay, StringFormat = "dd.MM.yyyy" } );
+				new Binding( BindingDateProp ) { Mode = BindingMode.TwoWay, StringFormat = DatePickerTextBox.DATE_FORMAT } );
 
 			DatePicker date_picker = new DatePicker
 			{

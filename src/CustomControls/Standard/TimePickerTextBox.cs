@@ -35,7 +35,7 @@ namespace WpfUtils.CustomControls.Standard
 		/// The time format escapes the colons; "hh" here is the hours of a TimeSpan, 0 to 23, not a
 		/// 12-hour clock.
 		/// </summary>
-		private const string DATE_FORMAT = @"hh\:mm\:ss";
+		private const string TIME_FORMAT = @"hh\:mm\:ss";
 
 		private enum Area
 		{
@@ -256,7 +256,7 @@ namespace WpfUtils.CustomControls.Standard
 		{
 			try
 			{
-				time = TimeSpan.ParseExact( text, DATE_FORMAT, CultureInfo.InvariantCulture );
+				time = TimeSpan.ParseExact( text, TIME_FORMAT, CultureInfo.InvariantCulture );
 				return true;
 			}
 			catch ( Exception )
@@ -268,7 +268,7 @@ namespace WpfUtils.CustomControls.Standard
 
 		public void UpdateTextFromValue()
 		{
-			Text = TimeValue.ToString( DATE_FORMAT ) ?? DEFAULT_TEXT;
+			Text = TimeValue.ToString( TIME_FORMAT ) ?? DEFAULT_TEXT;
 			GetBindingExpression( TextProperty )?.UpdateSource();
 		}
 
