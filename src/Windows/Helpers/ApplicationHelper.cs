@@ -14,7 +14,7 @@ namespace WpfUtils.Windows.Helpers {
 				if(Application.Current != null)
 					return;
 				
-				var _ = new Application {ShutdownMode = ShutdownMode.OnExplicitShutdown};
+				new Application {ShutdownMode = ShutdownMode.OnExplicitShutdown};
 			}
 		}
 		

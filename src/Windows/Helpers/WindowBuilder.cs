@@ -20,7 +20,7 @@ namespace WpfUtils.Windows.Helpers {
 			};
 
 			// The instance id is fixed, so all windows of one view_type share one saved entry.
-			if(view_type != null & restore_window_position) {
+			if(view_type != null && restore_window_position) {
 				window.RestoreWindowPosition(view_type, "window_position");
 			}
 				
@@ -46,12 +46,10 @@ namespace WpfUtils.Windows.Helpers {
 
 			window.Content = user_control;
 
-			if(user_control is BaseView user_control_with_resize_mode) {
-				// A view marked NoResize makes the window fixed-size.
-				if(user_control_with_resize_mode.ResizeMode == ResizeMode.NoResize) {
-					window.ResizeMode = ResizeMode.NoResize;
-					window.RemoveMaximizeButton();
-				}
+			// A view marked NoResize makes the window fixed-size.
+			if(user_control.ResizeMode == ResizeMode.NoResize) {
+				window.ResizeMode = ResizeMode.NoResize;
+				window.RemoveMaximizeButton();
 			}
 
 			// Added after the position-saving handler, so the position is stored even when this
