@@ -36,17 +36,17 @@ namespace WpfUtils.Windows.Helpers {
 				data_context.CurrentWindow = window;
 			}
 
-			var HWnd = (PresentationSource.FromVisual(owner_visual) as HwndSource);
-			if(HWnd == null) {
+			var hwnd_source = PresentationSource.FromVisual(owner_visual) as HwndSource;
+			if(hwnd_source == null) {
 				return null;
 			}
 			// GA_ROOT yields the top-level window holding the visual, which may run on another
 			// thread.
-			var root_window = WinApiHelper.GetAncestor(HWnd.Handle, 2 /*GA_ROOT*/);
+			var root_window = WinApiHelper.GetAncestor(hwnd_source.Handle, 2 /*GA_ROOT*/);
 
 			//when owner window and root window are in the same thread
-			var root_thread_id = WinApiHelper.GetWindowThreadProcessId(root_window, new IntPtr(0));
-			var this_thread_id = WinApiHelper.GetWindowThreadProcessId(HWnd.Handle, new IntPtr(0));
+			var root_thread_id = WinApiHelper.GetWindowThreadProcessId(root_window, IntPtr.Zero);
+			var this_thread_id = WinApiHelper.GetWindowThreadProcessId(hwnd_source.Handle, IntPtr.Zero);
 			if(root_thread_id == this_thread_id) {
 				// If no WPF Window hosts the visual, this falls through to the native-owner path.
 				window.Owner = Window.GetWindow(owner_visual);

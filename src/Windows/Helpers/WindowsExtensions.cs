@@ -42,8 +42,8 @@ namespace WpfUtils.Windows.Helpers {
 		
 		public static Window RemoveMinimizeButton(this Window window) {
 			var window_handle = new WindowInteropHelper(window).Handle;
-			var extended_style = WinApiHelper.GetWindowLong(window_handle, GWL_STYLE);
-			WinApiHelper.SetWindowLong(window_handle, GWL_STYLE, extended_style & ~WS_MINIMIZEBOX);
+			var current_style = WinApiHelper.GetWindowLong(window_handle, GWL_STYLE);
+			WinApiHelper.SetWindowLong(window_handle, GWL_STYLE, current_style & ~WS_MINIMIZEBOX);
 			return window;
 		}
 	}

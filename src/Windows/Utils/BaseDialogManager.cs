@@ -62,8 +62,8 @@ namespace WpfUtils.Windows.Utils {
 
 			// Captured before BuildWindow resets the content size to NaN, so the fixed-size branch
 			// below can reapply it.
-			var built_content_minimum_height = content.Height;
-			var built_content_minimum_width = content.Width;
+			var built_content_height = content.Height;
+			var built_content_width = content.Width;
 
 			// A minimum under 50 counts as unset and becomes the built size, e.g. MinWidth 0 and
 			// Width 400 gives MinWidth 400; a NaN built size leaves the minimum as it is.
@@ -82,20 +82,20 @@ namespace WpfUtils.Windows.Utils {
 				window.ResizeMode = ResizeMode.NoResize;
 				window.Height = double.NaN;
 				window.Width = double.NaN;
-				content.MaxHeight = double.IsNaN(built_content_minimum_height) 
+				content.MaxHeight = double.IsNaN(built_content_height) 
 					? double.MaxValue 
-					: built_content_minimum_height;
-				content.MaxWidth = double.IsNaN(built_content_minimum_width) 
+					: built_content_height;
+				content.MaxWidth = double.IsNaN(built_content_width) 
 					? double.MaxValue 
-					: built_content_minimum_width;
-				content.MinHeight = double.IsNaN(built_content_minimum_height) 
+					: built_content_width;
+				content.MinHeight = double.IsNaN(built_content_height) 
 					? 0.0 
-					: built_content_minimum_height;
-				content.MinWidth = double.IsNaN(built_content_minimum_width) 
+					: built_content_height;
+				content.MinWidth = double.IsNaN(built_content_width) 
 					? 0.0 
-					: built_content_minimum_width;
-				content.Height = built_content_minimum_height;
-				content.Width = built_content_minimum_width;
+					: built_content_width;
+				content.Height = built_content_height;
+				content.Width = built_content_width;
 				window.SizeToContent = SizeToContent.WidthAndHeight;
 			}
 
@@ -105,9 +105,8 @@ namespace WpfUtils.Windows.Utils {
 				window.SourceInitialized += (sender, args) => {
 					if(!(sender is Window window))
 						return;
-					var as_window = window as Window;
-					as_window.RemoveMinimizeButton();
-					as_window.RemoveMaximizeButton();
+					window.RemoveMinimizeButton();
+					window.RemoveMaximizeButton();
 				};
 			}
 
